@@ -122,7 +122,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
             foreach (string expression in expressions)
             {
                 Trace.WriteLine("expr="+ expression);
-                IList<string> dataItems = AntlrHelper.RetrieveDataItems(expression);
+                IEnumerable<string> dataItems = AntlrHelper.RetrieveDataItems(expression);
                 // Only the first valid process data item in each expression is used; break skips
                 // the rest, so an expression adds at most one blink item.
                 foreach (string dataItem in dataItems)

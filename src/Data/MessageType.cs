@@ -21,6 +21,11 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Data
         SystemAlarm,
 
         /// <summary>
+        /// MessageType type SelectableMsg
+        /// </summary>
+        SelectableMsg,
+
+        /// <summary>
         /// None means Message type not exist
         /// </summary>
         None

@@ -78,9 +78,9 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
             }
 
             string[] splitBindingValue = regexEvaluateBindingValueSplitter.Split(value);
-            // Joined only when there is more than one part and the first part is not itself a
-            // quoted literal; "x" + "y" stays as it is, while TAG + "y" becomes TAGy.
-            if (splitBindingValue.Length > 1 && !regexEvaluateBindingTokenChecker.IsMatch(splitBindingValue[0]))
+            // Joined only when there is more than one part and the first part is a quoted
+            // literal; "FIC" + "100.PV" becomes FIC100.PV, while A.PV + B.PV stays an expression.
+            if (splitBindingValue.Length > 1 && regexEvaluateBindingTokenChecker.IsMatch(splitBindingValue[0]))
             {
                 foreach (string expilicitToken in splitBindingValue)
                 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Common;
 using Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Data;
+using Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.DataPopulation.DataProvider;
 using Welbetor.IA.iPCS.Platform.View.Graphic.GenericName;
 using Xunit;
 
@@ -11,7 +12,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Tests
     /// </summary>
     internal sealed class Window
     {
-        public FileInfo FileInfo { get; } = new FileInfo();
+        private readonly FileInfo fileInfo = new FileInfo();
 
         /// <summary>A generic name; each binding is "set:$NAME=value".</summary>
         public static GenericName GenericName(string names, params string[] bindings)
@@ -32,16 +33,59 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Tests
             return genericName;
         }
 
-        /// <summary>Sets the window's generic names and those of its components, then resolves them.</summary>
-        public Window Bind(GenericName global, IDictionary<uint, GenericName> local)
+        public Window Global(GenericName genericName)
         {
-            FileInfo.SetGlobalGenericName(global);
-            foreach (var component in local)
-            {
-                FileInfo.AddLocalGenericName(component.Key, component.Value);
-            }
-            FileInfo.CreateBindingResolver();
+            fileInfo.SetGlobalGenericName(genericName);
             return this;
+        }
+
+        public Window Local(uint componentID, GenericName genericName)
+        {
+            fileInfo.AddLocalGenericName(componentID, genericName);
+            return this;
+        }
+
+        public Window DataLink(uint componentID, string value)
+        {
+            fileInfo.DataLink[componentID] = new List<DataLinkData> { new DataLinkData("Value", value) };
+            return this;
+        }
+
+        /// <summary>A function link, e.g. "type=callWindow;target=SEBOL;parameter=FIC100".</summary>
+        public Window FunctionLink(uint componentID, string functionAndParameter)
+        {
+            fileInfo.FunctionLink[componentID] = FunctionLinkDataProviderHelper.GetFunctionProviderEntity(functionAndParameter);
+            return this;
+        }
+
+        /// <summary>A modifier condition; each action is "Type:description", e.g. "Set:FIC100.SV".</summary>
+        public Window Modifier(uint componentID, string expression, params string[] actions)
+        {
+            var actionData = new List<ActionData>();
+            foreach (string action in actions)
+            {
+                string[] parts = action.Split(new[] { ':' }, 2);
+                actionData.Add(new ActionData(parts[1], (ActionTypes)System.Enum.Parse(typeof(ActionTypes), parts[0]), false));
+            }
+            if (!fileInfo.Modifier.ContainsKey(componentID))
+            {
+                fileInfo.Modifier[componentID] = new List<ModifierData>();
+            }
+            fileInfo.Modifier[componentID].Add(new ModifierData(expression, actionData));
+            return this;
+        }
+
+        public Window ComponentData(uint componentID, ComponentSpecificData data)
+        {
+            fileInfo.ComponentSpecificData[componentID] = data;
+            return this;
+        }
+
+        /// <summary>The FileInfo once the walk has resolved the generic names, as SearchTask ends.</summary>
+        public FileInfo Searched()
+        {
+            fileInfo.CreateBindingResolver();
+            return fileInfo;
         }
 
         public static void Run<T, U>(ConcurrentTask<T, U> task, T data, U result)
@@ -55,7 +99,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Tests
         public IList<string> Count(ConcurrentTask<ExtractedData, PopulateResultData> task)
         {
             var result = new PopulateResultData();
-            Run(task, new ExecuteExtractData().Execute(FileInfo), result);
+            Run(task, new ExecuteExtractData().Execute(Searched()), result);
             return result.Data;
         }
     }

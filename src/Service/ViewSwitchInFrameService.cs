@@ -10,9 +10,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Service
             IList<string> tagList = new List<string>();
             var viewSwitchInFrameEntity = entity as ViewSwitchInFrameEntity;
             var target = viewSwitchInFrameEntity.Target;
-            // Here the upper bound is exclusive, so AccumulatedValueDisplay itself is not counted
-            // as a tag.
-            if (target >= CallWindowTarget.SummaryDetailsByTag && target < CallWindowTarget.AccumulatedValueDisplay
+            if (target >= CallWindowTarget.SummaryDetailsByTag && target <= CallWindowTarget.AccumulatedValueDisplay
                 || target == CallWindowTarget.SEBOL)
             {
                 AddToCollection(viewSwitchInFrameEntity.Parameter, tagList);

@@ -95,11 +95,15 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Tests
             Assert.Equal(string.Empty, task.ErrorMessage);
         }
 
-        /// <summary>Runs a task of ExecuteAlgorithms on the data extracted from the window.</summary>
-        public IList<string> Count(ConcurrentTask<ExtractedData, PopulateResultData> task)
+        /// <summary>Runs tasks of ExecuteAlgorithms on the data extracted from the window, into one list.</summary>
+        public IList<string> Count(params ConcurrentTask<ExtractedData, PopulateResultData>[] tasks)
         {
             var result = new PopulateResultData();
-            Run(task, new ExecuteExtractData().Execute(Searched()), result);
+            ExtractedData extractedData = new ExecuteExtractData().Execute(Searched());
+            foreach (var task in tasks)
+            {
+                Run(task, extractedData, result);
+            }
             return result.Data;
         }
     }

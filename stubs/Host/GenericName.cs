@@ -148,6 +148,7 @@ namespace Welbetor.IA.iPCS.Platform.View.Graphic.GenericName
     }
 }
 
+// The host's Model and View namespaces are imported by Common/ReplaceGNType.cs; nothing in them is used.
 namespace Welbetor.IA.iPCS.Platform.View.Graphic.GenericName.Model
 {
     internal static class NamespaceMarker { }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
 {
@@ -46,9 +47,8 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
 
         internal void Add(uint key ,IEnumerable<string> items)
         {
-            // A sequence that is not an IList<string> becomes null under this cast and is
-            // therefore silently ignored.
-            Add(data, key, items as IList<string>);
+            // A sequence that is not an IList<string> is copied into a list.
+            Add(data, key, items as IList<string> ?? items?.ToList());
         }
 
         protected void Add(IDictionary<uint, IEnumerable<string>> dictionary, uint key, IList<string> items)

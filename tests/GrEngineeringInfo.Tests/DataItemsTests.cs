@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
@@ -52,6 +53,16 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Tests
                 .DataLink(2, "@GN($SUM)");
 
             Assert.Equal(new[] { "A100.PV", "B200.PV", "FIC100.PV" }, DataItems(window));
+        }
+
+        [Fact]
+        public void ItemsAddedAsAListOrAnyOtherSequenceAreAllKept()
+        {
+            var extracted = new PopulateExtractData();
+            extracted.Add(1, new List<string> { "FIC100.PV" });
+            extracted.Add(1, new[] { "TIC200.PV" }.Select(item => item));
+
+            Assert.Equal(new[] { "FIC100.PV", "TIC200.PV" }, extracted.Data[1]);
         }
     }
 }

@@ -72,8 +72,8 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Common
         public void Reset()
         {
             // Cancellation is only requested while the thread is running, and the work checks the
-            // flag only once at its start.
-            if (this.backgroundThread.ThreadState == ThreadState.Running
+            // flag only once at its start. The thread's Background flag is masked out.
+            if ((this.backgroundThread.ThreadState & ~ThreadState.Background) == ThreadState.Running
                 && !this.cancellationPending)
             {
                 this.cancellationPending = true;
@@ -83,8 +83,8 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Common
         public bool CanExecute()
         {
             // A thread in a state other than Running, for example WaitSleepJoin, also counts as
-            // able to execute.
-            return this.backgroundThread.ThreadState != ThreadState.Running;
+            // able to execute. The thread's Background flag is masked out.
+            return (this.backgroundThread.ThreadState & ~ThreadState.Background) != ThreadState.Running;
         }
 
         public void WaitToFinish(int waitTime)

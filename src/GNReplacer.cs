@@ -129,8 +129,11 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
                 IDictionary<string, GNBindingReadOnly> gnBindings = GetBindingValuesForEachExpression(qBindSet, item);
                 string expression = ReplaceExpression(item, gnBindings);
                 // Trimmed because a replacement can leave leading or trailing spaces that would
-                // make equal data items compare unequal.
-                replacedExpressions.Add(expression.Trim());
+                // make equal data items compare unequal. A failed replacement (null) is left out.
+                if (expression != null)
+                {
+                    replacedExpressions.Add(expression.Trim());
+                }
             }
             return replacedExpressions;
         }

@@ -182,7 +182,8 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
             // Replace dataitems and tag names type multiple generic name.
             foreach (KeyValuePair<uint, IEnumerable<string>> multipleGenericName in extractedData.MultipleGenericNames)
             {
-                var multipleGenericNameItems = GrEngineeringInfoHelper.GetTagNamesFromDataItems(MultipleGNService.RetrieveDataItems(gnReplacer.ReplaceTagOrWindowNamesForAllSets(multipleGenericName.Value, multipleGenericName.Key)));
+                // A failed replacement (null) is left out.
+                var multipleGenericNameItems = GrEngineeringInfoHelper.GetTagNamesFromDataItems(MultipleGNService.RetrieveDataItems(gnReplacer.ReplaceTagOrWindowNamesForAllSets(multipleGenericName.Value, multipleGenericName.Key).Where(name => name != null)));
                 tagNameHolder.Add(multipleGenericNameItems);
             }
 

@@ -156,8 +156,9 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.DataPopulation
 
                 return new MessageData(messageType, messageRange, messageParameter);
             }
-            catch
+            catch (Exception ex)
             {
+                Logger.Instance.Warn("Error in reading Message Component data.", ex);
             }
 
             return null;

@@ -174,20 +174,20 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
         private static string GetPreprocessdDataItemForCounting(string originalDataItem)
         {
             var dataItem = originalDataItem;
-            var nextFunction = DataLinkFunctions.TryGetDataItemInsideFunction(originalDataItem);
-            if (nextFunction != null)
+            var functionData = DataLinkFunctions.TryGetDataItemInsideFunction(originalDataItem);
+            if (functionData != null)
             {
-                if (nextFunction.IsProperty)
+                if (functionData.IsProperty)
                 {
                     dataItem = ""; //不要なもの
                 }
-                else if (nextFunction.IsDialog)
+                else if (functionData.IsDialog)
                 {
-                    dataItem = nextFunction.DataItemInsideFunction + GrEngineeringInfoConstants.DialogDataItem;
+                    dataItem = functionData.DataItemInsideFunction + GrEngineeringInfoConstants.DialogDataItem;
                 }
                 else
                 {
-                    dataItem = nextFunction.DataItemInsideFunction;
+                    dataItem = functionData.DataItemInsideFunction;
                 }
             }
             return dataItem;

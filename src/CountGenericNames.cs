@@ -38,15 +38,15 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
         /// </summary>
         private IList<string> GetValidGenericNames(IEnumerable<string> uniqueGenericNames)
         {
-            IList<string> validGeneticNames = new List<string>();
+            IList<string> validGenericNames = new List<string>();
             foreach (string genericName in uniqueGenericNames)
             {
                 if (GNParser.IsValidGN(genericName))
                 {
-                    validGeneticNames.Add(genericName);
+                    validGenericNames.Add(genericName);
                 }
             }
-            return validGeneticNames;
+            return validGenericNames;
         }
     }
 }

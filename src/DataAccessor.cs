@@ -126,7 +126,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
     /// <summary>
     /// Takes generic names of the multiple-name type from each source.
     /// </summary>
-    class MultipleGenericNames : DataAccessor
+    class MultipleGNDataAccessor : DataAccessor
     {
         public override IList<string> GetDataLinkData(IList<Data.DataLinkData> dataLink)
         {

@@ -39,7 +39,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
             parallelTasks.Add(new ExtractWindowNames(), windowNames);
             // The same extraction class is used for single and multiple generic names; only the
             // accessor passed in selects which kind it reads.
-            parallelTasks.Add(new ExtractSingleGenericNames(new MultipleGenericNames()), multipleGN);
+            parallelTasks.Add(new ExtractSingleGenericNames(new MultipleGNDataAccessor()), multipleGN);
         }
 
         public ExtractedData Execute(FileInfo fileInfo)

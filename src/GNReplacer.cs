@@ -350,11 +350,11 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
             IDictionary<string, string> singleGNs = new Dictionary<string, string>();
             // Matches @GN($NAME) where the name is letters, digits, '-' or '_', and a leading '_'
             // is not followed by '{'.
-            string pattern = @"@GN\((?<singleGN>\$(_(?!{)|(?![{_]))[-_a-zA-Z0-9]*)\)";
+            string namePattern = @"@GN\((?<singleGN>\$(_(?!{)|(?![{_]))[-_a-zA-Z0-9]*)\)";
             // Matches the brace form @GN(${...}) or @GN($_{...}) with no comma inside the braces,
             // the form produced by dynamic generic-name creation.
-            string pattern1 = @"@GN\((?<singleGN>\$_?{([^,}]*})?)\)";
-            foreach (Match match in Regex.Matches(expression, pattern))
+            string bracePattern = @"@GN\((?<singleGN>\$_?{([^,}]*})?)\)";
+            foreach (Match match in Regex.Matches(expression, namePattern))
             {
                 string singleGN = match.Groups["singleGN"].Value.Trim();
                 // Key is the $-prefixed name and value the whole @GN(...) text; when a name
@@ -362,7 +362,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
                 singleGNs[singleGN] = match.Value.Trim();
             }
 
-            foreach (Match match in Regex.Matches(expression, pattern1))
+            foreach (Match match in Regex.Matches(expression, bracePattern))
             {
                 string singleGN = match.Groups["singleGN"].Value.Trim();
                 singleGNs[singleGN] = match.Value.Trim();

@@ -15,12 +15,12 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
         /// <summary>
         /// Initializes the properties from the populated result data
         /// </summary>
-        internal Result(PopulateResultData tagNames, PopulateResultData windowNames, PopulateResultData genericNames, PopulateResultData commnData, PopulateResultModifiers modifiers, PopulateValidationResult invalidItems)
+        internal Result(PopulateResultData tagNames, PopulateResultData windowNames, PopulateResultData genericNames, PopulateResultData dataItems, PopulateResultModifiers modifiers, PopulateValidationResult invalidItems)
         {
             TagNames = tagNames.Data;
             WindowNames = windowNames.Data;
             GenericNames = genericNames.Data;
-            DataItems = commnData.Data;
+            DataItems = dataItems.Data;
             Modifiers = modifiers.Modifiers;
             TotalModifiers = modifiers.TotalModifiers;
             InvalidItems = invalidItems.InvalidItems;

@@ -41,7 +41,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Builder
         /// <summary>
         /// Instance of class: SearchSoftKeyFunctionLinkBuilder
         /// </summary>
-        private SearchSoftKeyFunctionLinkBuilder searchFunctionLinkCollectionBldr;
+        private SearchSoftKeyFunctionLinkBuilder searchSoftKeyFunctionLinkBuilder;
 
         /// <summary>
         /// constructor that will create an instance of SearchProcessBuilder.
@@ -55,7 +55,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Builder
             this.searchComponentSpecificBuilder = new SearchComponentSpecificBuilder();
             this.searchGenericNameBuilder = new SearchGenericNameBuilder();
             this.searchFunctionLinkBuilder = new SearchFunctionLinkBuilder();
-            this.searchFunctionLinkCollectionBldr = new SearchSoftKeyFunctionLinkBuilder();
+            this.searchSoftKeyFunctionLinkBuilder = new SearchSoftKeyFunctionLinkBuilder();
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Builder
                             this.searchGenericNameBuilder.Build(
                                 this.searchFunctionLinkBuilder.Build(
                                     this.searchComponentSpecificBuilder.Build(
-                                        this.searchFunctionLinkCollectionBldr.Build(
+                                        this.searchSoftKeyFunctionLinkBuilder.Build(
                                             null))))))); 
         }
     }

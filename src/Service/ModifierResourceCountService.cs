@@ -63,11 +63,11 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Service
             List<string> dataItems = new List<string>();
             foreach (ModifierData modifyData in modifierDataList)
             {
-                foreach (ActionData activeData in modifyData.ActionData)
+                foreach (ActionData actionData in modifyData.ActionData)
                 {
                     // One entry per matching action, so a modifier with two BR actions adds its
                     // expression twice.
-                    if (this.IsSubscribedBlink(activeData) && !this.IsTagName(modifyData)
+                    if (this.IsSubscribedBlink(actionData) && !this.IsTagName(modifyData)
                         && !this.IsWindowName(modifyData))
                     {
                         dataItems.Add(modifyData.Expression);
@@ -195,16 +195,16 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Service
             List<string> dataItemList = new List<string>();
             foreach (ModifierData modifyData in modifierDataList)
             {
-                foreach (ActionData activeData in modifyData.ActionData)
+                foreach (ActionData actionData in modifyData.ActionData)
                 {
                     // Colour wins over blink: an action matching both is only counted as colour.
-                    if (this.IsSubscribedColor(activeData))
+                    if (this.IsSubscribedColor(actionData))
                     {
                         // Colour items are added whatever the modifier kind, e.g. expression
                         // "FIC100" gives "FIC100" plus the colour-change suffix.
                         dataItemList.Add(modifyData.Expression + GrEngineeringInfoConstants.ColorChangeDataItem);
                     }
-                    else if (this.IsSubscribedBlink(activeData))
+                    else if (this.IsSubscribedBlink(actionData))
                     {
                         // Blink on a plain expression is reported by GetAlarmBlinkingExpression
                         // instead, so it is added here only for tag or window modifiers.
@@ -297,21 +297,21 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Service
         private IList<string> GetDataItemsFromModifierActions(ModifierData modifierData)
         {
             List<string> dataItems = new List<string>();
-            foreach (ActionData activeData in modifierData.ActionData)
+            foreach (ActionData actionData in modifierData.ActionData)
             {
-                switch (activeData.ActionType)
+                switch (actionData.ActionType)
                 {
                     case ActionTypes.ReplaceText:
                         // Text treated as literal holds no data items; Set actions are always
                         // parsed.
-                        if (!activeData.IsTreatAsText)
+                        if (!actionData.IsTreatAsText)
                         {
-                            DataItemServiceHelper.RetrieveDataItems(activeData.DataItem, dataItems, true);
+                            DataItemServiceHelper.RetrieveDataItems(actionData.DataItem, dataItems, true);
                         }
 
                         break;
                     case ActionTypes.Set:
-                        DataItemServiceHelper.RetrieveDataItems(activeData.DataItem, dataItems, true);
+                        DataItemServiceHelper.RetrieveDataItems(actionData.DataItem, dataItems, true);
                         break;
                     // Other action types carry no data item references.
                     default:
@@ -332,25 +332,25 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Service
         private IList<string> GetDataItemsExpressionFromModifierActions(ModifierData modifierData)
         {
             List<string> dataItems = new List<string>();
-            foreach (ActionData activeData in modifierData.ActionData)
+            foreach (ActionData actionData in modifierData.ActionData)
             {
-                switch (activeData.ActionType)
+                switch (actionData.ActionType)
                 {
                     case ActionTypes.ReplaceText:
                         // Mirrors GetDataItemsFromModifierActions but keeps the raw text, and
                         // drops null or empty values.
-                        if (!activeData.IsTreatAsText)
+                        if (!actionData.IsTreatAsText)
                         {
-                            if (!string.IsNullOrEmpty(activeData.DataItem))
+                            if (!string.IsNullOrEmpty(actionData.DataItem))
                             {
-                                dataItems.Add(activeData.DataItem);
+                                dataItems.Add(actionData.DataItem);
                             }
                         }
                         break;
                     case ActionTypes.Set:
-                        if (!string.IsNullOrEmpty(activeData.DataItem))
+                        if (!string.IsNullOrEmpty(actionData.DataItem))
                         {
-                            dataItems.Add(activeData.DataItem);
+                            dataItems.Add(actionData.DataItem);
                         }
                         break;
                     default:

@@ -36,8 +36,8 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.DataPopulation
             // provider needs no compile-time reference to that assembly.
             try
             {
-                Type unitNamePropertyType = Activator.CreateInstance(ROGraphicComponentAssemblyName, ROGraphicComponentName).Unwrap().GetType();
-                unitNamePropertyInfo = unitNamePropertyType.GetProperty("UnitName");
+                Type roGraphicComponentType = Activator.CreateInstance(ROGraphicComponentAssemblyName, ROGraphicComponentName).Unwrap().GetType();
+                unitNamePropertyInfo = roGraphicComponentType.GetProperty("UnitName");
             }
             catch (Exception ex)
             {

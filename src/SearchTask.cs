@@ -126,7 +126,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
                 componentName = component.GetValue(ComponentProperties.NameProperty).ToString();
             }
             string componentType = component.GetType().ToString();
-            string typeName = component.GetType().Name.ToString();
+            string typeName = component.GetType().Name;
             // Position is relative to the drawing root, not to the component's direct parent.
             Point componentPosition = component.TranslatePoint(new Point(), rootElement);
             uint componentID = CommonProperties.GetComponentID(component);
@@ -144,8 +144,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
         /// <returns>True if component is in tracing layer else false</returns>
         private bool IsInTracingLayer(UIElement component)
         {
-            int zIndex = 0;
-            zIndex = Panel.GetZIndex(component);
+            int zIndex = Panel.GetZIndex(component);
             // Both bounds are inclusive; a component whose z-index is exactly either bound counts
             // as in the tracing layer.
             if (ZIndexDefinitions.TracingLayerZIndexLowerBound <= zIndex && zIndex <= ZIndexDefinitions.TracingLayerZIndexUpperBound)

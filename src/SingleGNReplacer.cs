@@ -58,8 +58,8 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
             List<string> dataItem = new List<string>();
             foreach (string expression in expressions)
             {
-                string str = EvaluateBindingValue(expression);
-                dataItem.AddRange(AntlrHelper.RetrieveDataItems(str, dummyBindingForRecursiveGN));
+                string evaluatedExpression = EvaluateBindingValue(expression);
+                dataItem.AddRange(AntlrHelper.RetrieveDataItems(evaluatedExpression, dummyBindingForRecursiveGN));
             }
 
             return dataItem;

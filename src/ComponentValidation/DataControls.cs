@@ -78,7 +78,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.ComponentValid
             }
 
             // Null and empty values both fail.
-            return !string.IsNullOrEmpty(valueData.Value) ? true : false;
+            return !string.IsNullOrEmpty(valueData.Value);
         }
 
         public override bool ShouldHandle(string type)

@@ -50,7 +50,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.ComponentValid
             }
 
             // Both a null and an empty TargetName fail.
-            return !string.IsNullOrEmpty(data.TargetName) ? true : false;
+            return !string.IsNullOrEmpty(data.TargetName);
         }
 
         public override bool ShouldHandle(string type)

@@ -51,7 +51,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.ComponentValid
             }
 
             // Both a null and an empty ViewName fail.
-            return !string.IsNullOrEmpty(data.ViewName) ? true : false;
+            return !string.IsNullOrEmpty(data.ViewName);
         }
 
         public override bool ShouldHandle(string type)

@@ -44,7 +44,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.DataPopulation
 
             // The component ID is the dictionary key, so modifiers are grouped per component for
             // the file report.
-            uint componentId = CommonProperties.GetComponentID(component as DependencyObject);
+            uint componentId = CommonProperties.GetComponentID(component);
             // The first entry for a component ID is kept; a later component with the same ID never
             // overwrites it, and no duplicate-key exception is thrown.
             if (!result.Modifier.ContainsKey(componentId))

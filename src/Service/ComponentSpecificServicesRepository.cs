@@ -84,8 +84,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Service
             try
             {
                 // CreateInstance needs a public parameterless constructor on the service type.
-                var service = (serviceType.Assembly.CreateInstance(serviceType.FullName)) as ComponentSpecificResourceCountService;
-                return service;
+                return serviceType.Assembly.CreateInstance(serviceType.FullName) as ComponentSpecificResourceCountService;
             }
             catch(Exception e)
             {

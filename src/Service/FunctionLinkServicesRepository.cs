@@ -128,8 +128,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Service
 
             try
             {
-                var service = (serviceType.Assembly.CreateInstance(serviceType.FullName)) as FunctionLinkResourceCountService;
-                return service;
+                return serviceType.Assembly.CreateInstance(serviceType.FullName) as FunctionLinkResourceCountService;
             }
             catch (Exception e)
             {

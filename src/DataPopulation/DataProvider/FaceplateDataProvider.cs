@@ -42,7 +42,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.DataPopulation
             IWindowsFormsHost windowsFormsHost = component as IWindowsFormsHost;
             // ShouldHandle has already checked the host and its Faceplate control, so neither cast
             // can yield null here.
-            Faceplate faceplateComponent = (windowsFormsHost).Control as Faceplate;
+            Faceplate faceplateComponent = windowsFormsHost.Control as Faceplate;
             // A faceplate with no tag produces no data, and the successor is not asked.
             if (string.IsNullOrEmpty(faceplateComponent.TagName))
             {

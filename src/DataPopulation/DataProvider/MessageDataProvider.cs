@@ -89,7 +89,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.DataPopulation
 
             IWindowsFormsHost windowsControl = component as IWindowsFormsHost;
             // ShouldHandle has already checked the host type, so the cast is non-null here.
-            System.Windows.Forms.Control messageControl = (windowsControl).Control;
+            System.Windows.Forms.Control messageControl = windowsControl.Control;
             
             return PrepareMessageDataFromMessageControl(messageControl);
         }

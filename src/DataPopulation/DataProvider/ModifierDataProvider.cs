@@ -147,7 +147,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.DataPopulation
             foreach (Condition condition in modifier.Conditions)
             {
                 //Check if the modifier condition is from name/display condition
-                if (component is Welbetor.IA.iPCS.CENTUMVP.HIS.Graphic.Components.Controls.View == true && this.IsModifierFromViewName(condition, component))
+                if (component is Welbetor.IA.iPCS.CENTUMVP.HIS.Graphic.Components.Controls.View && this.IsModifierFromViewName(condition, component))
                 {
                     //Do not add Modifier in list
                     continue;

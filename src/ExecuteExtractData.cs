@@ -31,7 +31,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
             parallelTasks = new Dictionary<ConcurrentTask<FileInfo, PopulateExtractData>, PopulateExtractData>();
 
             parallelTasks.Add(new ExtractColorBlinkDataItems(), colorBlinkDataItems);
-            parallelTasks.Add(new ExtractSingleGenericNames(new SingleGNDataAccessor()), singleGN);
+            parallelTasks.Add(new ExtractGenericNames(new SingleGNDataAccessor()), singleGN);
             parallelTasks.Add(new ExtractDataItems(), dataItems);
             parallelTasks.Add(new ExtractModifierAlarmBlinkingExpression(), alarmBlinkExpr);
             parallelTasks.Add(new ExtractDataItemsFromGenericName(), gnDataItems);
@@ -39,7 +39,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
             parallelTasks.Add(new ExtractWindowNames(), windowNames);
             // The same extraction class is used for single and multiple generic names; only the
             // accessor passed in selects which kind it reads.
-            parallelTasks.Add(new ExtractSingleGenericNames(new MultipleGNDataAccessor()), multipleGN);
+            parallelTasks.Add(new ExtractGenericNames(new MultipleGNDataAccessor()), multipleGN);
         }
 
         public ExtractedData Execute(FileInfo fileInfo)

@@ -47,7 +47,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
     /// Gathers generic names from every kind of link a file holds. The DataAccessor given at
     /// construction decides whether single or multiple generic names are taken.
     /// </summary>
-    class ExtractSingleGenericNames : ConcurrentTask<Data.FileInfo, PopulateExtractData>
+    class ExtractGenericNames : ConcurrentTask<Data.FileInfo, PopulateExtractData>
     {
         private PopulateExtractData thisTaskData;
         private DataAccessor dataAccessor;
@@ -56,7 +56,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
         /// </summary>
         private static FunctionLinkServicesRepository functionProviderEntityRepository = FunctionLinkServicesRepository.Instance;
 
-        public ExtractSingleGenericNames(DataAccessor dataAccessor)
+        public ExtractGenericNames(DataAccessor dataAccessor)
         {
             this.dataAccessor = dataAccessor;
         }
@@ -64,24 +64,24 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
         protected override void ExecuteConcurrentTask(Data.FileInfo fileInfo, PopulateExtractData populateData)
         {
             thisTaskData = populateData;
-            GetAllSingleGenericNames(fileInfo);
+            GetAllGenericNames(fileInfo);
         }
 
         /// <summary>
         /// Each source may add to the same component ID, and later results are appended to earlier
         /// ones under that key.
         /// </summary>
-        private void GetAllSingleGenericNames(Data.FileInfo fileInfo)
+        private void GetAllGenericNames(Data.FileInfo fileInfo)
         {
-            GetSingleGenericNamesFromDataLink(fileInfo);
-            GetSingleGenericNamesFromFunctionLink(fileInfo);
-            GetSingleGenericNamesFromModifier(fileInfo);
-            GetSingleGenericNamesFromComponentSpecificData(fileInfo);
-            GetSingleGenericNamesFromWindowLink(fileInfo);
-            GetSingleGenericNamesFromSoftKey(fileInfo);
+            GetGenericNamesFromDataLink(fileInfo);
+            GetGenericNamesFromFunctionLink(fileInfo);
+            GetGenericNamesFromModifier(fileInfo);
+            GetGenericNamesFromComponentSpecificData(fileInfo);
+            GetGenericNamesFromWindowLink(fileInfo);
+            GetGenericNamesFromSoftKey(fileInfo);
         }
 
-        private void GetSingleGenericNamesFromDataLink(Data.FileInfo fileInfo)
+        private void GetGenericNamesFromDataLink(Data.FileInfo fileInfo)
         {
             IList<string> genericNames;
             foreach (KeyValuePair<uint, IList<DataLinkData>> dataLinkData in fileInfo.DataLink)
@@ -91,7 +91,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
             }
         }
 
-        private void GetSingleGenericNamesFromFunctionLink(Data.FileInfo fileInfo)
+        private void GetGenericNamesFromFunctionLink(Data.FileInfo fileInfo)
         {
             IList<string> genericNames;
             foreach (KeyValuePair<uint, object> functionLinkData in fileInfo.FunctionLink)
@@ -104,7 +104,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
             }
         }
 
-        private void GetSingleGenericNamesFromModifier(Data.FileInfo fileInfo)
+        private void GetGenericNamesFromModifier(Data.FileInfo fileInfo)
         {
             IList<string> genericNames;
             foreach (KeyValuePair<uint, IList<ModifierData>> modifierData in fileInfo.Modifier)
@@ -114,7 +114,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
             }
         }
 
-        private void GetSingleGenericNamesFromComponentSpecificData(Data.FileInfo fileInfo)
+        private void GetGenericNamesFromComponentSpecificData(Data.FileInfo fileInfo)
         {
             IList<string> genericNames;
             var componentSpecificRepository = ComponentSpecificServicesRepository.Instance;
@@ -130,7 +130,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
         /// Window-linked functions belong to no single component, so all of their names are merged
         /// and stored under UndefinedComponentID.
         /// </summary>
-        private void GetSingleGenericNamesFromWindowLink(Data.FileInfo fileInfo)
+        private void GetGenericNamesFromWindowLink(Data.FileInfo fileInfo)
         {
             List<string> tempGenericNames = new List<string>();
             foreach (object functionLinkData in fileInfo.WindowLinkedFunction)
@@ -146,7 +146,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
         /// All function links of one soft key are merged into one list before they are added under
         /// that key.
         /// </summary>
-        private void GetSingleGenericNamesFromSoftKey(Data.FileInfo fileInfo)
+        private void GetGenericNamesFromSoftKey(Data.FileInfo fileInfo)
         {
             foreach (KeyValuePair<uint, IList<object>> items in fileInfo.SoftKeyFunctionLink)
             {

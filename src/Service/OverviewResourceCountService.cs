@@ -86,10 +86,10 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Service
         /// </returns>
         public IList<string> GetSingleGenericNames(ComponentSpecificData data)
         {
-           return GNReplacer.GetSingleGenericNames(GetOverviewData(data));
+           return GNReplacer.GetSingleGenericNames(GetExpressionsFromOverview(data));
         }
 
-        private List<string> GetOverviewData(ComponentSpecificData data)
+        private List<string> GetExpressionsFromOverview(ComponentSpecificData data)
         {
             List<string> dataItemsString = new List<string>();
             OverviewData overviewData = data as OverviewData;
@@ -179,7 +179,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Service
         ///  <returns>Unique  List of Multiple Generic naes.</returns>
         public IList<string> GetMultipleGenericNames(ComponentSpecificData data)
         {
-            return MultipleGNService.GetMultipleGenericNames(this.GetOverviewData(data));
+            return MultipleGNService.GetMultipleGenericNames(this.GetExpressionsFromOverview(data));
         }
     }
 }

@@ -74,7 +74,7 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Service
         /// <returns>string</returns>
         public IList<string> GetMultipleGenericNames(ComponentSpecificData data)
         {
-            return MultipleGNService.GetMultipleGenericNames(this.GetTrendData(data));
+            return MultipleGNService.GetMultipleGenericNames(this.GetExpressionsFromTrend(data));
         }
 
         /// <summary>
@@ -84,15 +84,15 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo.Service
         /// <returns>string</returns>
         public IList<string> GetSingleGenericNames(ComponentSpecificData data)
         {
-            return GNReplacer.GetSingleGenericNames(this.GetTrendData(data));
+            return GNReplacer.GetSingleGenericNames(this.GetExpressionsFromTrend(data));
         }
 
         /// <summary>
-        /// GetTrendData returns IList string for TrendPoint
+        /// GetExpressionsFromTrend returns IList string for TrendPoint
         /// </summary>
         /// <param name="data">component which is souce here.</param>
-        /// <returns>TrendData</returns>
-        private List<string> GetTrendData(ComponentSpecificData data)
+        /// <returns>the tag item name as an expression, when there is one</returns>
+        private List<string> GetExpressionsFromTrend(ComponentSpecificData data)
         {
             List<string> dataItemsString = new List<string>();
             TrendData trendData = data as TrendData;

@@ -46,12 +46,12 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
         {
             // One entry per generic-name component; the key is the component ID used for both
             // lookups below.
-            foreach (var gnArrayItem in BindingResolver.GetGenericNames())
+            foreach (var componentGenericNames in BindingResolver.GetGenericNames())
             {
-                var dataItems = GetDataItemsFromGenericName(gnArrayItem.Key);
-                var tagNames = GetTagNamesFromGenericName(gnArrayItem.Key);
-                thisTaskData.AddToDataItems(gnArrayItem.Key, dataItems);
-                thisTaskData.AddToTagNames(gnArrayItem.Key, tagNames);
+                var dataItems = GetDataItemsFromGenericName(componentGenericNames.Key);
+                var tagNames = GetTagNamesFromGenericName(componentGenericNames.Key);
+                thisTaskData.AddToDataItems(componentGenericNames.Key, dataItems);
+                thisTaskData.AddToTagNames(componentGenericNames.Key, tagNames);
             }
         }
 

@@ -64,11 +64,11 @@ namespace Welbetor.IA.iPCS.CENTUMVP.ENG.Graphic.GrEngineeringInfo
                 OutputResultInDebugMode(result);
                 return result;
             }
-            catch(GREngineeringInfoException GrEnging)
+            catch(GREngineeringInfoException engineeringInfoException)
             {
                 // An engineering-info exception is wrapped once more without logging, so callers
                 // always receive GREngineeringInfoException.
-                throw new GREngineeringInfoException(Properties.Resources.ErrResourceCount, GrEnging);
+                throw new GREngineeringInfoException(Properties.Resources.ErrResourceCount, engineeringInfoException);
             }
             catch (Exception ex)
             {
